@@ -1,0 +1,5 @@
+namespace Zalvevik
+{
+	public delegate void CollectionChange(int index, object value);
+	public delegate void CollectionClear();
+}

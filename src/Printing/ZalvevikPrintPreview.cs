@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+
+namespace Zalvevik.Printing
+{
+	public  class ZalvevikPrintPreview : 
+		System.Windows.Forms.PrintPreviewDialog
+	{
+
+		public ZalvevikPrintPreview(string strText)
+		{
+			Text = strText;
+			FormBorderStyle = FormBorderStyle.Fixed3D ;
+			// The preview opens maximised.
+			FindForm().WindowState = FormWindowState.Maximized ;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace Zalvevik
+{
+	public enum enumImageStyle
+	{
+		TopLeft, 
+		TopRight, 
+		BottomLeft, 
+		BottomRight, 
+		Centered, 
+		Tiled,
+		Scaled,
+		ScaledKeepRatio
+	}
+}
