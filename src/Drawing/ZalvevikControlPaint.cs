@@ -14,6 +14,118 @@ namespace Zalvevik.Drawing
 		}
 
 		/// <summary>
+		/// Fills Args.Rectangle from ColorFrom to ColorTo by Args.FillType, then tiles BackImage
+		/// over the fill when one is set. Every fill type is solid ColorFrom while ColorTo is
+		/// Color.Empty.
+		/// </summary>
+		public static void DrawBackground(BackGndArgs Args)
+		{
+			Rectangle rc = Args.Rectangle;
+			if(rc.Width <= 0 || rc.Height <= 0)
+				return;
+
+			using(Brush brush = new SolidBrush(Args.ColorFrom))
+				Args.DC.FillRectangle(brush, rc);
+
+			if(Args.ColorTo != Color.Empty)
+			{
+				switch(Args.FillType)
+				{
+					case enumFillType.Horizontal:
+						DrawLinearBackground(Args, LinearGradientMode.Horizontal, false);
+						break;
+					case enumFillType.Vertical:
+						DrawLinearBackground(Args, LinearGradientMode.Vertical, false);
+						break;
+					case enumFillType.Diagonal:
+						DrawLinearBackground(Args, LinearGradientMode.ForwardDiagonal, false);
+						break;
+					case enumFillType.ReverseDiagonal:
+						DrawLinearBackground(Args, LinearGradientMode.BackwardDiagonal, false);
+						break;
+					case enumFillType.HorizontalBump:
+						DrawLinearBackground(Args, LinearGradientMode.Horizontal, true);
+						break;
+					case enumFillType.VerticalBump:
+						DrawLinearBackground(Args, LinearGradientMode.Vertical, true);
+						break;
+					case enumFillType.Diamond:
+						using(GraphicsPath path = new GraphicsPath())
+						{
+							path.AddPolygon(new Point[] {new Point(rc.X + rc.Width / 2, rc.Y), new Point(rc.Right, rc.Y + rc.Height / 2), new Point(rc.X + rc.Width / 2, rc.Bottom), new Point(rc.X, rc.Y + rc.Height / 2)});
+							DrawPathBackground(Args, path);
+						}
+						break;
+					case enumFillType.Pyramid:
+						using(GraphicsPath path = new GraphicsPath())
+						{
+							path.AddRectangle(rc);
+							DrawPathBackground(Args, path);
+						}
+						break;
+					case enumFillType.Circle:
+						using(GraphicsPath path = new GraphicsPath())
+						{
+							// The circle through the rectangle's corners: its radius is half the
+							// diagonal.
+							float r = (float)Math.Sqrt(rc.Width * rc.Width + rc.Height * rc.Height) / 2;
+							path.AddEllipse(rc.X + rc.Width / 2f - r, rc.Y + rc.Height / 2f - r, 2 * r, 2 * r);
+							DrawPathBackground(Args, path);
+						}
+						break;
+					case enumFillType.Ellipse:
+						using(GraphicsPath path = new GraphicsPath())
+						{
+							path.AddEllipse(rc);
+							DrawPathBackground(Args, path);
+						}
+						break;
+				}
+			}
+
+			// Tiled from the rectangle's top-left corner, the default layout of a Windows Forms
+			// BackgroundImage.
+			if(Args.BackImage != null)
+			{
+				using(TextureBrush brush = new TextureBrush(Args.BackImage, WrapMode.Tile))
+				{
+					brush.TranslateTransform(rc.X, rc.Y);
+					Args.DC.FillRectangle(brush, rc);
+				}
+			}
+		}
+
+		private static void DrawLinearBackground(BackGndArgs Args, LinearGradientMode mode, bool bump)
+		{
+			Rectangle rc = Args.Rectangle;
+			// The brush rectangle is one pixel larger, so the gradient does not wrap back to
+			// ColorFrom on the last row or column.
+			rc.Inflate(1, 1);
+			using(LinearGradientBrush brush = new LinearGradientBrush(rc, Args.ColorFrom, Args.ColorTo, mode))
+			{
+				// A bump runs from ColorFrom at both edges to ColorTo in the middle.
+				if(bump)
+					brush.SetBlendTriangularShape(0.5f);
+				Args.DC.FillRectangle(brush, Args.Rectangle);
+			}
+		}
+
+		private static void DrawPathBackground(BackGndArgs Args, GraphicsPath path)
+		{
+			// ColorTo at the centre, ColorFrom on the path's edge; the solid ColorFrom fill lies
+			// under whatever the path leaves uncovered.
+			using(PathGradientBrush brush = new PathGradientBrush(path))
+			{
+				brush.CenterColor = Args.ColorTo;
+				brush.SurroundColors = new Color[] {Args.ColorFrom};
+				Region reg = Args.DC.Clip;
+				Args.DC.IntersectClip(Args.Rectangle);
+				Args.DC.FillPath(brush, path);
+				Args.DC.Clip = reg;
+			}
+		}
+
+		/// <summary>
 		/// Same as DrawPicClip, but the image is laid out and drawn at szSize instead of its own
 		/// size.
 		/// </summary>
