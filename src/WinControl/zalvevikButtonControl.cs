@@ -311,9 +311,7 @@ namespace Zalvevik.WinControl
 				if (m_ptImageOffset != value)
 				{
 					m_ptImageOffset = value;
-					// Reports Property.Image rather than Property.ImageOffset, so handlers that
-					// watch for ImageOffset never see offset changes.
-					OnPropertyChanged(Property.Image);
+					OnPropertyChanged(Property.ImageOffset);
 				}
 			}
 		}
@@ -375,9 +373,9 @@ namespace Zalvevik.WinControl
 		Bindable(false)]
 		public bool ShouldSerializeFont() 
 		{
-			// Because the getter falls back to Control.DefaultFont, this returns true even when no
-			// font was set.
-			return (Font != null);
+			// Tests the field, because the getter falls back to Control.DefaultFont when no font
+			// was set.
+			return (m_fntFont != null);
 		}
 		[Browsable(false), 
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), 
@@ -422,7 +420,7 @@ namespace Zalvevik.WinControl
 				strXML += "<ForeColor>" + zalvevikConvert.ColorToString(ForeColor) + "</ForeColor>\r\n";
 				strXML += "<ImageAlign>" + ImageAlign.ToString() + "</ImageAlign>\r\n";
 				strXML += "<ImageIndex>" + ImageIndex.ToString() + "</ImageIndex>\r\n";
-				// Written as "X,Y", for example "3,-2". ImageOffset, ImageIndex and Image are not
+				// Written as "X,Y", for example "3,-2". Image itself is not written, so it is not
 				// restored by ReadXML.
 				strXML += "<ImageOffset>" + ImageOffset.X.ToString() + "," + ImageOffset.Y.ToString() + "</ImageOffset>\r\n";
 				strXML += "<OverColor>" + zalvevikConvert.ColorToString(OverColor) + "</OverColor>\r\n";
@@ -543,6 +541,12 @@ namespace Zalvevik.WinControl
 						break;
 					case "TEXT":
 						Text = strVal;
+						break;
+					case "IMAGEINDEX":
+						ImageIndex = Convert.ToInt32(strVal);
+						break;
+					case "IMAGEOFFSET":
+						ImageOffset = zalvevikConvert.StringToPoint(strVal);
 						break;
 					case "FONT":
 						// The literal "Null" written for a missing font is passed straight to
