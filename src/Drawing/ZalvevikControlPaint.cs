@@ -742,10 +742,6 @@ namespace Zalvevik.Drawing
 
 		public static void DrawOpacityImage(OpacityImageArgs Args)
 		{
-			// The clip is read before the argument checks, so Args.DC is used ahead of its null
-			// test.
-			Region reg = Args.DC.Clip;
-
 			ImageAttributes ImgAttr = null;
 			ColorMatrix ImgColorMatrix = null;
 
@@ -753,11 +749,14 @@ namespace Zalvevik.Drawing
 			if ( Args.DC == null || Args.PicImage == null ||  Args.Rectangle == Rectangle.Empty)
 				return;
 
+			Region reg = Args.DC.Clip;
+
 			ImgAttr = new ImageAttributes();
 			ImgColorMatrix = new ColorMatrix();
-			// The alpha row of the colour matrix scales each pixel's alpha, so the opacity is
-			// clamped to 0..1; 0.5 draws the image half transparent and 1 leaves it as it is.
-			ImgColorMatrix.Matrix33 = (float)Math.Max(0, Math.Min(Args.Opacity, 1));
+			// The alpha row of the colour matrix scales each pixel's alpha, so the opacity, on a
+			// 0 to 100 scale, is divided by 100 and clamped to 0..1; 50 draws the image half
+			// transparent and 100 leaves it as it is.
+			ImgColorMatrix.Matrix33 = (float)Math.Max(0, Math.Min(Args.Opacity / 100, 1));
 			ImgAttr.SetColorMatrix(ImgColorMatrix);
 	
 			// Everything drawn below is confined to the target rectangle, and the clip captured on
