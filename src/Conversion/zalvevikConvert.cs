@@ -67,7 +67,7 @@ namespace Zalvevik.Conversion
 				for (intPointer = 0; intPointer <= 3 && strValue.Length > 0; intPointer++)
 				{
 					intComma = strValue.IndexOf(",", 0);
-					if (intComma > 0)
+					if (intComma >= 0)
 					{
 						strLoc = strValue.Substring(0, intComma);
 						strValue = strValue.Substring(intComma + 1);
