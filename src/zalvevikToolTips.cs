@@ -54,6 +54,10 @@ namespace Zalvevik
 			m_timerToolTip.Tick			+= new EventHandler(OnToolTipTimer);
 			m_timerToolTip.Enabled		= false;
 			m_timerToolTip.Interval		= m_nAutoPopDelay;
+
+			// The popup's window is created hidden (see CreateParams), so it starts hidden here
+			// too, or the first Show would find nothing to change and never show it.
+			this.Visible				= false;
 		}
 
 		protected override void Dispose( bool disposing )

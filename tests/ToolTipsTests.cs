@@ -25,9 +25,16 @@ namespace Zalvevik.Tests
 					sz = g.MeasureString(tip.Text, tip.Font);
 				Assert.Equal(new Rectangle(20, 30, (int)(sz.Width + 3), (int)(sz.Height + 3)), tip.Bounds);
 
+				// read back from the screen, where the popup must have been painted
+				for(int i = 0; i < 10; i++)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(20);
+				}
 				using(Bitmap bmp = new Bitmap(tip.Width, tip.Height))
 				{
-					tip.DrawToBitmap(bmp, new Rectangle(0, 0, tip.Width, tip.Height));
+					using(Graphics g = Graphics.FromImage(bmp))
+						g.CopyFromScreen(tip.Location, Point.Empty, tip.Size);
 					Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
 					Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(tip.Width - 1, tip.Height - 1).ToArgb());
 					// a vertical gradient from BackColor (yellow) to BackColorTo (red)
