@@ -35,7 +35,7 @@ namespace Zalvevik.Tests
 			return bmp;
 		}
 
-		static Rectangle TextInk(bool clipped, ContentAlignment align, Point offset, Rectangle rc, string text = "Wg", bool disable = false)
+		static Rectangle TextInk(bool clipped, ContentAlignment align, Point offset, Rectangle rc, string text = "Wg", bool disable = false, bool hotKey = false)
 		{
 			using(Font font = new Font(FontFamily.GenericSansSerif, 10f))
 			using(Bitmap bmp = Draw(200, 100, g =>
@@ -43,7 +43,7 @@ namespace Zalvevik.Tests
 				ForeGndArgs args = new ForeGndArgs();
 				args.DC = g; args.Font = font; args.ForeColor = Color.Blue; args.Text = text;
 				args.Format = StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
-				args.Rectangle = rc; args.TextAlign = align; args.Offset = offset; args.Disable = disable;
+				args.Rectangle = rc; args.TextAlign = align; args.Offset = offset; args.Disable = disable; args.HotKeyPrefix = hotKey;
 				if(clipped) ZalvevikControlPaint.DrawForeGround(args);
 				else ZalvevikControlPaint.DrawText(args);
 			}))
@@ -83,6 +83,19 @@ namespace Zalvevik.Tests
 			Assert.True(rc.Contains(clipped) && !clipped.IsEmpty, clipped.ToString());
 			Rectangle free = TextInk(false, ContentAlignment.MiddleCenter, Point.Empty, rc, text);
 			Assert.False(rc.Contains(free), free.ToString());
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void HotKeyPrefixHidesTheAmpersand(bool clipped)
+		{
+			Rectangle rc = new Rectangle(50, 25, 100, 50);
+			Rectangle plain = TextInk(clipped, ContentAlignment.TopLeft, Point.Empty, rc, "&W");
+			Rectangle prefixed = TextInk(clipped, ContentAlignment.TopLeft, Point.Empty, rc, "&W", false, true);
+			Assert.True(prefixed.Width < plain.Width, plain + " " + prefixed);
+			// the prefix does not stay with later calls
+			Assert.Equal(plain, TextInk(clipped, ContentAlignment.TopLeft, Point.Empty, rc, "&W"));
 		}
 
 		[Theory]

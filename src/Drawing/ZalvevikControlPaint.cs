@@ -297,9 +297,9 @@ namespace Zalvevik.Drawing
 			Rectangle rc = Args.Rectangle;
 			RectangleF rcClip = Args.DC.ClipBounds;
 
-			// GenericDefault hands back a new StringFormat, so the alignment set below does not
-			// leak into other callers.
-			StringFormat sf = StringFormat.GenericDefault;
+			// A copy of GenericDefault, which Mono hands back shared, so the alignment set below
+			// does not leak into other callers.
+			StringFormat sf = new StringFormat(StringFormat.GenericDefault);
 
 			Args.DC.IntersectClip(rc);
 
@@ -382,7 +382,7 @@ namespace Zalvevik.Drawing
 			//Cache value so we don't evaluate them each time they are used
 			Rectangle rc = Args.Rectangle;
 
-			StringFormat sf = StringFormat.GenericDefault;
+			StringFormat sf = new StringFormat(StringFormat.GenericDefault);
 
 			Brush brush = new SolidBrush(Args.ForeColor);
 
