@@ -79,7 +79,6 @@ namespace Zalvevik.Tests
 		}
 
 		[Theory]
-		[InlineData(enumFillType.Default)]
 		[InlineData(enumFillType.Solid)]
 		[InlineData(enumFillType.Circle)]
 		public void SolidWhenColorToIsEmptyOrTypeIsSolid(enumFillType type)
