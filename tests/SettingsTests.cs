@@ -35,7 +35,7 @@ namespace Zalvevik.Tests
 			b.ImageOffset = new Point(3, -2);
 			b.OverColor = Color.FromArgb(255, 9, 9, 9);
 			b.OverColorTo = SystemColors.Info;
-			b.Text = "Press me";
+			b.Text = "Save & <close>";
 			b.TextAlign = ContentAlignment.TopLeft;
 			b.VisualStyle = enumVisualStyle.XP;
 			return b;
@@ -48,6 +48,7 @@ namespace Zalvevik.Tests
 			zalvevikButtonControl loaded = new zalvevikButtonControl();
 			loaded.ReadXML(Load(saved.XMLString).ChildNodes);
 			Assert.Equal(saved.XMLString, loaded.XMLString);
+			Assert.Equal("Save & <close>", loaded.Text);
 			Assert.Equal(4, loaded.ImageIndex);
 			Assert.Equal(new Point(3, -2), loaded.ImageOffset);
 			Assert.Equal(12f, loaded.Font.Size);
@@ -109,7 +110,7 @@ namespace Zalvevik.Tests
 			saved.BorderType = enumBorderType.RoundedEdge;
 			saved.ButtonType = enumButtonType.Left;
 			saved.DateBorder = enumBorderType.Raised;
-			saved.DayHeader = new[] { "A", "B", "C", "D", "E", "F", "G" };
+			saved.DayHeader = new[] { "A&", "B", "C", "D", "E", "F", "<G>" };
 			saved.FillColor = Color.FromArgb(255, 4, 5, 6);
 			saved.FillDates = false;
 			saved.FirstDay = DayOfWeek.Monday;
@@ -126,14 +127,15 @@ namespace Zalvevik.Tests
 			saved.TitleFont = new Font(FontFamily.GenericMonospace, 14f);
 			saved.TodayColor = Color.FromArgb(255, 25, 26, 27);
 			saved.TodayFormat = enumTitleTextType.Date;
-			saved.TodayText = "Now";
+			saved.TodayText = "Now & <then>";
 			saved.WeekendColor = Color.FromArgb(255, 28, 29, 30);
 			Assert.Contains(zalvevikCalendarControl.Property.DayHeader, seen);
 
 			zalvevikCalendarControl loaded = new zalvevikCalendarControl();
 			loaded.ReadXML(Load(saved.XMLString).DocumentElement.ChildNodes);
 			Assert.Equal(saved.XMLString, loaded.XMLString);
-			Assert.Equal(new[] { "A", "B", "C", "D", "E", "F", "G" }, loaded.DayHeader);
+			Assert.Equal(new[] { "A&", "B", "C", "D", "E", "F", "<G>" }, loaded.DayHeader);
+			Assert.Equal("Now & <then>", loaded.TodayText);
 			Assert.Equal(14f, loaded.TitleFont.Size);
 		}
 

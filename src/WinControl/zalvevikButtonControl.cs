@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Security;
 using System.Xml;
 using Zalvevik.Conversion;
 
@@ -401,8 +402,7 @@ namespace Zalvevik.WinControl
 		{
 			get 
 			{
-				// Values are joined raw, with no escaping, so a Text value holding '<' or '&'
-				// yields markup that ReadXML may not parse back the same way.
+				// Text is escaped, so a value holding '<' or '&' reads back the same through ReadXML.
 				string strXML = "";
 				strXML += "<BUTTONCONTROL>\r\n";
 				strXML += "<ArrowType>" + ArrowType.ToString() + "</ArrowType>\r\n";
@@ -425,7 +425,7 @@ namespace Zalvevik.WinControl
 				strXML += "<ImageOffset>" + ImageOffset.X.ToString() + "," + ImageOffset.Y.ToString() + "</ImageOffset>\r\n";
 				strXML += "<OverColor>" + zalvevikConvert.ColorToString(OverColor) + "</OverColor>\r\n";
 				strXML += "<OverColorTo>" + zalvevikConvert.ColorToString(OverColorTo) + "</OverColorTo>\r\n";
-				strXML += "<Text>" + Text + "</Text>\r\n";
+				strXML += "<Text>" + SecurityElement.Escape(Text) + "</Text>\r\n";
 				strXML += "<TextAlign>" + TextAlign.ToString() + "</TextAlign>\r\n";
 				strXML += "<VisualStyle>" + VisualStyle.ToString() + "</VisualStyle>\r\n";
 				strXML += "</BUTTONCONTROL>\r\n";
@@ -443,10 +443,10 @@ namespace Zalvevik.WinControl
 		Localizable(true),
 		EditorBrowsable(EditorBrowsableState.Never),
 		Bindable(false)]
-		public void SetDefaults()
+		public virtual void SetDefaults()
 		{
-			// Writes the fields directly, so no PropertyChanged events are raised. Overrides such
-			// as the date variant's BackColorTo are not reset here.
+			// Writes the fields directly, so no PropertyChanged events are raised. The date
+			// variant overrides this to reset its own BackColorTo as well.
 			m_clrBack = SystemColors.Control;
 			m_clrBackTo = Color.Empty;
 			m_clrFore = SystemColors.ControlText;
@@ -478,7 +478,7 @@ namespace Zalvevik.WinControl
 
 			// first check if we have a valid node.
 			if (xmlNodes.Count > 0 &&
-				xmlNodes[0].Name.ToUpper() ==  "BUTTONCONTROL")
+				xmlNodes[0].Name.ToUpperInvariant() ==  "BUTTONCONTROL")
 			{
 				// Reset before parsing, so tags that are missing from the XML take their default
 				// values rather than keeping earlier ones.
@@ -496,7 +496,7 @@ namespace Zalvevik.WinControl
 				node   = xmlNodes[i];
 				// Tags are matched in upper case, so element names are not case-sensitive. Unknown
 				// tags are skipped.
-				strTag = node.Name.ToUpper();
+				strTag = node.Name.ToUpperInvariant();
 				strVal = node.InnerText;
 				
 				switch(strTag)
@@ -597,8 +597,8 @@ namespace Zalvevik.WinControl
 		#region colours
 
 		/// <summary>
-		/// This separate field hides the base field, so the base class's own m_clrBackTo and its
-		/// SetDefaults reset do not affect the value returned here.
+		/// This separate field hides the base field, so the base class's own m_clrBackTo does
+		/// not affect the value returned here; SetDefaults below resets it to Green.
 		/// </summary>
 		private Color m_clrBackTo = Color.Green;
 		[Category("Button"), Description("Determines the secondary background color of the button."),
@@ -616,6 +616,11 @@ namespace Zalvevik.WinControl
 		}
 		#endregion
 
+		public override void SetDefaults()
+		{
+			base.SetDefaults();
+			m_clrBackTo = Color.Green;
+		}
 
 	}// end the class zalvevikDateButtonControl
 	#endregion

@@ -6,6 +6,7 @@ using System.Drawing.Design ;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Globalization;
+using System.Security;
 using Zalvevik;
 using Zalvevik.Conversion;
 using System.Xml;
@@ -88,8 +89,6 @@ namespace Zalvevik.WinControl
 			m_enumTodayFormat = enumTitleTextType.Text;
 			m_bFillDates = true;
 			m_bHeaderLine = true;
-			// TodayText starts as an empty string rather than null, so the XMLString getter can
-			// call ToString on it.
 			m_strTodayText = String.Empty;
 			m_fntFont = Control.DefaultFont;
 			m_fntTitleFont = Control.DefaultFont;
@@ -555,8 +554,8 @@ namespace Zalvevik.WinControl
 
 			}			
 
-			// Builds the element by string concatenation. Values are not escaped, so a TodayText
-			// or a day header that holds '<' or '&' yields XML that will not parse.
+			// Builds the element by string concatenation. TodayText and the day headers are
+			// escaped, so a '<' or '&' in them reads back the same.
 			get
 			{
 				//Build the return string.
@@ -570,7 +569,7 @@ namespace Zalvevik.WinControl
 				// Day names are joined with commas; ReadXML splits on commas, so a header that
 				// contains a comma comes back as two entries. For example "Mo,Tu" read back gives
 				// {"Mo","Tu"}.
-				s += "<DayHeader>" + String.Join(",", DayHeader) + "</DayHeader>\r\n";
+				s += "<DayHeader>" + SecurityElement.Escape(String.Join(",", DayHeader)) + "</DayHeader>\r\n";
 				s += "<FillColor>" + zalvevikConvert.ColorToString(FillColor) + "</FillColor>\r\n";
 				s += "<FillDates>" + FillDates.ToString() + "</FillDates>\r\n";
 				s += "<FirstDay>" + FirstDay.ToString() + "</FirstDay>\r\n";
@@ -587,8 +586,8 @@ namespace Zalvevik.WinControl
 				s += "<TitleFont>" + zalvevikConvert.FontToString(TitleFont) + "</TitleFont>\r\n";
 				s += "<TodayColor>" + zalvevikConvert.ColorToString(TodayColor) + "</TodayColor>\r\n";
 				s += "<TodayFormat>" + TodayFormat.ToString() + "</TodayFormat>\r\n";
-				// Fails if TodayText has been set to null, because ToString is called on it.
-				s += "<TodayText>" + TodayText.ToString() + "</TodayText>\r\n";
+				// A null TodayText is written as an empty element.
+				s += "<TodayText>" + SecurityElement.Escape(TodayText) + "</TodayText>\r\n";
 				s += "<WeekendColor>" + zalvevikConvert.ColorToString(WeekendColor) + "</WeekendColor>\r\n";
 				s += "</CALENDARCONTROL>\r\n"; 
 				return(s);	
@@ -652,7 +651,7 @@ namespace Zalvevik.WinControl
 
 				// Element names are upper-cased, so matching ignores case. Unknown elements fall
 				// through the switch and are skipped.
-				strNodeName = xmlNode.Name.ToUpper();				
+				strNodeName = xmlNode.Name.ToUpperInvariant();				
 				strNodeValue = xmlNode.InnerText;			
 
 				switch(strNodeName)
