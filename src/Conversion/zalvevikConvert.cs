@@ -182,7 +182,7 @@ namespace Zalvevik.Conversion
 				intColon = strValue.IndexOf(":", 0);
 				// Fields are split at the first ":". A face name that contains ":" would shift
 				// every later field.
-				if (intColon > 0)
+				if (intColon >= 0)
 				{
 					strLoc = strValue.Substring(0, intColon);
 					strValue = strValue.Substring(intColon + 1);
@@ -215,12 +215,12 @@ namespace Zalvevik.Conversion
 					{
 						// Unit words are matched in any case. "Point" and unknown words keep the
 						// Point default.
-						if (strLoc.ToUpper() == "DISPLAY") { unit = GraphicsUnit.Display; }
-						if (strLoc.ToUpper() == "DOCUMENT") { unit = GraphicsUnit.Document; }
-						if (strLoc.ToUpper() == "INCH") { unit = GraphicsUnit.Inch; }
-						if (strLoc.ToUpper() == "MILLIMETER") { unit = GraphicsUnit.Millimeter; }
-						if (strLoc.ToUpper() == "PIXEL") { unit = GraphicsUnit.Pixel; }
-						if (strLoc.ToUpper() == "WORLD") { unit = GraphicsUnit.World; }
+						if (strLoc.ToUpperInvariant() == "DISPLAY") { unit = GraphicsUnit.Display; }
+						if (strLoc.ToUpperInvariant() == "DOCUMENT") { unit = GraphicsUnit.Document; }
+						if (strLoc.ToUpperInvariant() == "INCH") { unit = GraphicsUnit.Inch; }
+						if (strLoc.ToUpperInvariant() == "MILLIMETER") { unit = GraphicsUnit.Millimeter; }
+						if (strLoc.ToUpperInvariant() == "PIXEL") { unit = GraphicsUnit.Pixel; }
+						if (strLoc.ToUpperInvariant() == "WORLD") { unit = GraphicsUnit.World; }
 					}
 					else if (intPointer == 4)
 					{
@@ -236,6 +236,7 @@ namespace Zalvevik.Conversion
 				}
 				// The font is rebuilt after each field, so fields that are missing keep their
 				// defaults. "Arial:10" gives Arial 10pt Regular Point, charset 0.
+				fntReturn.Dispose();
 				fntReturn = new Font (strFaceName, annotationSize, fntStyle, unit, gdiCharset, gdiVerticalFont );
 			}
 			return (fntReturn);
@@ -256,7 +257,7 @@ namespace Zalvevik.Conversion
 			for (intPointer = 0; intPointer <= 3 && strValue.Length > 0; intPointer++)
 			{
 				intComma = strValue.IndexOf (",", 0);
-				if (intComma > 0)
+				if (intComma >= 0)
 				{
 					strLoc = strValue.Substring (0, intComma);
 					strValue = strValue.Substring (intComma + 1);
@@ -374,7 +375,7 @@ namespace Zalvevik.Conversion
 				xmlNode = xmlNodes[intPtr];
 				// Element names match in any case, and other elements are ignored. A repeated
 				// element overwrites the earlier value.
-				strName = xmlNode.Name.ToUpper();
+				strName = xmlNode.Name.ToUpperInvariant();
 				strValue = xmlNode.InnerText;
 				if (strName == "YEAR") { intYear = Convert.ToInt16( strValue ); }
 				if (strName == "MONTH") { intMonth = Convert.ToInt16( strValue ); }
