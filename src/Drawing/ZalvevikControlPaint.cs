@@ -122,6 +122,7 @@ namespace Zalvevik.Drawing
 				Args.DC.IntersectClip(Args.Rectangle);
 				Args.DC.FillPath(brush, path);
 				Args.DC.Clip = reg;
+				reg.Dispose();
 			}
 		}
 
@@ -212,6 +213,7 @@ namespace Zalvevik.Drawing
 			Region reg = Args.DC.Clip;
 			reg.Union(rcClip);
 			Args.DC.Clip = reg;
+			reg.Dispose();
 		}
 
 		/// <summary>
@@ -290,6 +292,7 @@ namespace Zalvevik.Drawing
 			Region reg = Args.DC.Clip;
 			reg.Union(rcClip);
 			Args.DC.Clip = reg;
+			reg.Dispose();
 		}
 
 		public static void DrawForeGround(ForeGndArgs Args)
@@ -371,11 +374,12 @@ namespace Zalvevik.Drawing
 			Region reg = Args.DC.Clip;
 			reg.Union(rcClip);
 			Args.DC.Clip = reg;
+			reg.Dispose();
+			sf.Dispose();
 		}
 
 		/// <summary>
-		/// Same text layout as DrawForeGround, but without clipping to the rectangle and with the
-		/// format disposed afterwards.
+		/// Same text layout as DrawForeGround, but without clipping to the rectangle.
 		/// </summary>
 		public static void DrawText(ForeGndArgs Args)
 		{
@@ -831,6 +835,7 @@ namespace Zalvevik.Drawing
 			// The clip is restored here, so any exception from DrawImage above leaves the
 			// rectangle clip in place.
 			Args.DC.Clip = reg;
+			reg.Dispose();
 			ImgAttr.Dispose();
 
 		}
