@@ -88,7 +88,7 @@ namespace Zalvevik
 		
 			// A captured child gets the move before the base handlers run.
 			if(m_pntCaptured != null)
-				((PntControl) m_pntCaptured).OnMouseMove(e);
+				m_pntCaptured.OnMouseMove(e);
 		
 			base.OnMouseMove(e);
 		}
@@ -101,7 +101,7 @@ namespace Zalvevik
 			// Mouse up ends the capture after the captured child has handled the release.
 			if(m_pntCaptured != null)
 			{
-				((PntControl) m_pntCaptured).OnMouseUp(e);
+				m_pntCaptured.OnMouseUp(e);
 				SetCapture(null);
 			}				
 

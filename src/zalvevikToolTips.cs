@@ -169,11 +169,10 @@ namespace Zalvevik
 			DrawBorder(e);
 		}		
 
-		public void Hide()
+		public new void Hide()
 		{
 			m_timerToolTip.Stop();
 			base.Hide();
-			return;
 		}
 
 		public void Show(Point ptMouse)
@@ -251,7 +250,7 @@ namespace Zalvevik
 
 			if(m.Msg == WM_CAPTURECHANGED){	
 				Hide();
-				m.Result = (IntPtr) 0;
+				m.Result = IntPtr.Zero;
 				return;
 			}
 			base.WndProc(ref m);

@@ -65,7 +65,7 @@ namespace Zalvevik.Drawing
 			{
 				// Each setter follows the same order: compare, store, raise the specific event,
 				// then raise Changed. An equal value raises nothing.
-				if ((m_clrForeColor==value)) return;
+				if (m_clrForeColor==value) return;
 				m_clrForeColor = value;
 				if(ForeColorChanged!=null)
 					ForeColorChanged(this,EventArgs.Empty);

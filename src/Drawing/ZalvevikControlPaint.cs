@@ -325,7 +325,7 @@ namespace Zalvevik.Drawing
 						break;
 					case ContentAlignment.MiddleCenter:
 						sf.Alignment = StringAlignment.Center;
-						sf.LineAlignment = StringAlignment.Center;;
+						sf.LineAlignment = StringAlignment.Center;
 						break;
 					case ContentAlignment.MiddleLeft:
 						sf.Alignment = StringAlignment.Near;
@@ -406,7 +406,7 @@ namespace Zalvevik.Drawing
 					break;
 				case ContentAlignment.MiddleCenter:
 					sf.Alignment = StringAlignment.Center;
-					sf.LineAlignment = StringAlignment.Center;;
+					sf.LineAlignment = StringAlignment.Center;
 					break;
 				case ContentAlignment.MiddleLeft:
 					sf.Alignment = StringAlignment.Near;
@@ -446,8 +446,6 @@ namespace Zalvevik.Drawing
 			}
 			brush.Dispose();
 			sf.Dispose();
-			sf = null;
-			brush = null;
 		}
 	
 		/// <summary>
@@ -607,7 +605,7 @@ namespace Zalvevik.Drawing
 					dx = z / 2;
 
 					rgPoints[0].X = cx + dx;
-					rgPoints[0].Y = cy + z + 1;;
+					rgPoints[0].Y = cy + z + 1;
 
 					rgPoints[1].X = cx - z - 1 + dx;
 					rgPoints[1].Y = cy;
@@ -679,9 +677,9 @@ namespace Zalvevik.Drawing
 						arrow.AddLine(rgPoints[1], rgPoints[0]);
 						arrow.AddLine(rgPoints[1], rgPoints[2]);
 					
-						rgPoints[0].Offset((dx != 0 ? 2 : 0), (dy != 0 ? 2 : 0)); ;
-						rgPoints[1].Offset((dx != 0 ? 2 : 0), (dy != 0 ? 2 : 0)); ;
-						rgPoints[2].Offset((dx != 0 ? 2 : 0), (dy != 0 ? 2 : 0)); ;
+						rgPoints[0].Offset((dx != 0 ? 2 : 0), (dy != 0 ? 2 : 0));
+						rgPoints[1].Offset((dx != 0 ? 2 : 0), (dy != 0 ? 2 : 0));
+						rgPoints[2].Offset((dx != 0 ? 2 : 0), (dy != 0 ? 2 : 0));
 					
 						arrow.AddLine(rgPoints[1], rgPoints[0]);
 						arrow.AddLine(rgPoints[1], rgPoints[2]);

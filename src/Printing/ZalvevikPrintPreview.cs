@@ -11,7 +11,7 @@ namespace Zalvevik.Printing
 			Text = strText;
 			FormBorderStyle = FormBorderStyle.Fixed3D ;
 			// The preview opens maximised.
-			FindForm().WindowState = FormWindowState.Maximized ;
+			WindowState = FormWindowState.Maximized ;
 		}
 	}
 }
