@@ -169,13 +169,13 @@ namespace Zalvevik.Conversion
 			int intColon;
 			string strLoc;
 			string strFaceName = "Microsoft Sans Serif";
-			float annotationSize = 8.25f;
+			float fltSize = 8.25f;
 			FontStyle fntStyle = FontStyle.Regular;
 			GraphicsUnit unit = GraphicsUnit.Point;
 			byte gdiCharset = 0;
 			bool gdiVerticalFont = false;
 
-			fntReturn = new Font (strFaceName, 8.25f);
+			fntReturn = new Font (strFaceName, fltSize);
 
 			for (intPointer = 0; intPointer <= 5 && strValue.Length>0; intPointer++)
 			{
@@ -200,7 +200,7 @@ namespace Zalvevik.Conversion
 					}
 					else if (intPointer == 1)
 					{
-						annotationSize = (float)Convert.ToDouble (strLoc);
+						fltSize = (float)Convert.ToDouble (strLoc);
 					}
 					else if (intPointer == 2)
 					{
@@ -237,7 +237,7 @@ namespace Zalvevik.Conversion
 				// The font is rebuilt after each field, so fields that are missing keep their
 				// defaults. "Arial:10" gives Arial 10pt Regular Point, charset 0.
 				fntReturn.Dispose();
-				fntReturn = new Font (strFaceName, annotationSize, fntStyle, unit, gdiCharset, gdiVerticalFont );
+				fntReturn = new Font (strFaceName, fltSize, fntStyle, unit, gdiCharset, gdiVerticalFont );
 			}
 			return (fntReturn);
 		}

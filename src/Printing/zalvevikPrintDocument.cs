@@ -18,11 +18,8 @@ namespace Zalvevik.Printing
 		private			  int   m_nSubTitleHeight       = 0;
 		private			  int   m_nFooterHeight         = 0;
 
-		/// <summary>
-		/// These are the number of centimetres and millimetres per inch, despite the names.
-		/// </summary>
-		private const double  CM_TO_INCH              = 2.54;
-		private const double  MM_TO_INCH              = 25.4;
+		private const double  CM_PER_INCH             = 2.54;
+		private const double  MM_PER_INCH             = 25.4;
 		/// <summary>
 		/// 1 inch equals 100 logical units, the PrintDocument unit of 1/100 inch.
 		/// </summary>
@@ -69,9 +66,9 @@ namespace Zalvevik.Printing
 			if(oldUnit!=newUnit)
 			{
 				if(newUnit == enumPrintUnit.Cm) 
-					dUnitRatio = CM_TO_INCH ;
+					dUnitRatio = CM_PER_INCH ;
 				else if(newUnit == enumPrintUnit.Mm) 
-					dUnitRatio = MM_TO_INCH ;
+					dUnitRatio = MM_PER_INCH ;
 
 				print.PrintMarginBottom	=convertToInch(print.PrintMarginBottom,	oldUnit) * dUnitRatio;
 				print.OffsetFooter		=convertToInch(print.OffsetFooter,		oldUnit) * dUnitRatio;
@@ -89,9 +86,9 @@ namespace Zalvevik.Printing
 		{
 			double nResult = 0;
 			if(enumUnit == enumPrintUnit.Cm) 
-				nResult= nNumber/CM_TO_INCH ;
+				nResult= nNumber/CM_PER_INCH ;
 			else if(enumUnit == enumPrintUnit.Mm) 
-				nResult= nNumber/MM_TO_INCH ;
+				nResult= nNumber/MM_PER_INCH ;
 			else 
 				nResult = nNumber;
 			return nResult;
@@ -134,21 +131,21 @@ namespace Zalvevik.Printing
 		}
 		private int getMaxPrintHeight(PrintPageEventArgs pdc)
 		{
-			int nHeightPagination = Convert.ToInt32(0);
+			int nHeightPagination = 0;
 			return pdc.PageBounds.Height - getOffTop(pdc)*3 - nHeightPagination;
 		}
 		private int getMaxPrintWidth(PrintPageEventArgs pdc)
 		{
-			int nWidthPagination = Convert.ToInt32(0);
+			int nWidthPagination = 0;
 			return pdc.PageBounds.Width - getOffLeft(pdc) - nWidthPagination;
 		}
 		private int getAdjustWidth()
 		{
-			return  Convert.ToInt32(0);
+			return  0;
 		}
 		private int getAdjustHeight()
 		{
-			return  Convert.ToInt32(0);
+			return  0;
 		}
 		private int GetHeightTitle(PrintPageEventArgs pdc)
 		{
