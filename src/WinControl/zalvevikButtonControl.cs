@@ -192,7 +192,7 @@ namespace Zalvevik.WinControl
 				if (m_enumFillType != value)
 				{
 					// no fill type
-					if ((int)value == 0)
+					if (value == enumFillType.Default)
 						m_enumFillType = enumFillType.Solid;
 					else
 						m_enumFillType = value;

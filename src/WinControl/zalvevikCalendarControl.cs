@@ -116,12 +116,9 @@ namespace Zalvevik.WinControl
 
 		#endregion
 
-		#region IPDC Methods
-		#endregion
-
 		#region Implementation
 
-		#region IPDC Properties
+		#region Properties
 		/// <summary>
 		/// Determine the color used to paint the background of the calendar.
 		/// </summary>
