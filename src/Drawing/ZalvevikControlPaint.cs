@@ -29,57 +29,47 @@ namespace Zalvevik.Drawing
 
 			if(Args.ColorTo != Color.Empty)
 			{
-				switch(Args.FillType)
+				using(GraphicsPath path = new GraphicsPath())
 				{
-					case enumFillType.Horizontal:
-						DrawLinearBackground(Args, LinearGradientMode.Horizontal, false);
-						break;
-					case enumFillType.Vertical:
-						DrawLinearBackground(Args, LinearGradientMode.Vertical, false);
-						break;
-					case enumFillType.Diagonal:
-						DrawLinearBackground(Args, LinearGradientMode.ForwardDiagonal, false);
-						break;
-					case enumFillType.ReverseDiagonal:
-						DrawLinearBackground(Args, LinearGradientMode.BackwardDiagonal, false);
-						break;
-					case enumFillType.HorizontalBump:
-						DrawLinearBackground(Args, LinearGradientMode.Horizontal, true);
-						break;
-					case enumFillType.VerticalBump:
-						DrawLinearBackground(Args, LinearGradientMode.Vertical, true);
-						break;
-					case enumFillType.Diamond:
-						using(GraphicsPath path = new GraphicsPath())
-						{
+					switch(Args.FillType)
+					{
+						case enumFillType.Horizontal:
+							DrawLinearBackground(Args, LinearGradientMode.Horizontal, false);
+							break;
+						case enumFillType.Vertical:
+							DrawLinearBackground(Args, LinearGradientMode.Vertical, false);
+							break;
+						case enumFillType.Diagonal:
+							DrawLinearBackground(Args, LinearGradientMode.ForwardDiagonal, false);
+							break;
+						case enumFillType.ReverseDiagonal:
+							DrawLinearBackground(Args, LinearGradientMode.BackwardDiagonal, false);
+							break;
+						case enumFillType.HorizontalBump:
+							DrawLinearBackground(Args, LinearGradientMode.Horizontal, true);
+							break;
+						case enumFillType.VerticalBump:
+							DrawLinearBackground(Args, LinearGradientMode.Vertical, true);
+							break;
+						case enumFillType.Diamond:
 							path.AddPolygon(new Point[] {new Point(rc.X + rc.Width / 2, rc.Y), new Point(rc.Right, rc.Y + rc.Height / 2), new Point(rc.X + rc.Width / 2, rc.Bottom), new Point(rc.X, rc.Y + rc.Height / 2)});
-							DrawPathBackground(Args, path);
-						}
-						break;
-					case enumFillType.Pyramid:
-						using(GraphicsPath path = new GraphicsPath())
-						{
+							break;
+						case enumFillType.Pyramid:
 							path.AddRectangle(rc);
-							DrawPathBackground(Args, path);
-						}
-						break;
-					case enumFillType.Circle:
-						using(GraphicsPath path = new GraphicsPath())
-						{
+							break;
+						case enumFillType.Circle:
 							// The circle through the rectangle's corners: its radius is half the
 							// diagonal.
 							float r = (float)Math.Sqrt(rc.Width * rc.Width + rc.Height * rc.Height) / 2;
 							path.AddEllipse(rc.X + rc.Width / 2f - r, rc.Y + rc.Height / 2f - r, 2 * r, 2 * r);
-							DrawPathBackground(Args, path);
-						}
-						break;
-					case enumFillType.Ellipse:
-						using(GraphicsPath path = new GraphicsPath())
-						{
+							break;
+						case enumFillType.Ellipse:
 							path.AddEllipse(rc);
-							DrawPathBackground(Args, path);
-						}
-						break;
+							break;
+					}
+					// Only the path fill types put a shape into the path.
+					if(path.PointCount > 0)
+						DrawPathBackground(Args, path);
 				}
 			}
 
